@@ -247,7 +247,7 @@ namespace SmartDistiller
                 }
             }
             // Порог снижения 1
-            if (sensor.ThresholdAlcoholDn)
+            if (sensor.ThresholdAlcoholDn1)
             {
                 if ((alco <= sensor.ThresholdAlcoholDnValue1) && (sensor.alcoholPre > sensor.ThresholdAlcoholDnValue1))
                 {

@@ -117,6 +117,7 @@ namespace SmartDistiller
             nudThresholdAlcoholDown2.Enabled = sensor.Alcohol && cbThresholdAlcoholDown2.Checked;
             nudThresholdAlcoholDown2.Value = (decimal)sensor.ThresholdAlcoholDnValue2;
             cbSirena.Checked = sensor.Sirena;
+            cbSirenaCycle.Checked = sensor.Sirena_cycle;
             // When no row id matches, the list stays with no selection, which the OK handler
             // cannot save. If ids repeat, the last match wins.
             foreach (Table t in cbThermoAlcoTable.Items)
@@ -168,6 +169,7 @@ namespace SmartDistiller
             sensor.ThresholdAlcoholDn2 = cbThresholdAlcoholDown2.Checked;
             sensor.ThresholdAlcoholDnValue2 = (double)nudThresholdAlcoholDown2.Value;
             sensor.Sirena = cbSirena.Checked;
+            sensor.Sirena_cycle = cbSirenaCycle.Checked;
             // Both lists need a selected item here: SelectedItem is then null, and reading id
             // throws before anything is saved.
             sensor.TableThermoAlco = (cbThermoAlcoTable.SelectedItem as Table).id;
