@@ -309,21 +309,22 @@ namespace SmartDistiller
         /// <summary>
         /// Always returns a new table, which is empty if the query fails.
         /// </summary>
-        public DataTable Query(string query)
+        public DataTable Query(string query, params System.Data.SQLite.SQLiteParameter[] parameters)
         {
             var dt = new DataTable();
-            return Query(query, dt);
+            return Query(query, dt, parameters);
         }
 
         /// <summary>
         /// Clears dt before filling, so a reused table does not pile up rows. Open runs before
         /// Clear, so if opening fails, dt keeps its previous rows.
         /// </summary>
-        public DataTable Query(string query, DataTable dt)
+        public DataTable Query(string query, DataTable dt, params System.Data.SQLite.SQLiteParameter[] parameters)
         {
             try
             {
                 var sqlda = new System.Data.SQLite.SQLiteDataAdapter(query, connection);
+                sqlda.SelectCommand.Parameters.AddRange(parameters);
                 connection.Open();
                 dt.Clear();
                 sqlda.Fill(dt);
