@@ -14,7 +14,7 @@ namespace SmartDistiller {
         /// this IP as reachable only through its own Wi-Fi network, and any other IP as being on
         /// the home network.
         /// </summary>
-        public const string smartIp = "192.168.4.1";
+        public static readonly string smartIp = System.Configuration.ConfigurationManager.AppSettings["smartIp"] ?? "192.168.4.1";
         SQLiteManager sqlManager;
         WiFiManager wifiManager;
         NetworkScaner networkScaner;
@@ -64,11 +64,12 @@ namespace SmartDistiller {
         }
         #region Работа со списком контроллеров
         /// <summary>
-        /// Matches on either uid or IP address, and the first hit wins.
+        /// Matches on either uid or IP address, and the first hit wins. 0.0.0.0 (a saved controller
+        /// not found yet) matches by uid only.
         /// </summary>
         private Controller FindController(string uid, string ip) {
             foreach (ListViewItem li in lvControllers.Items) {
-                if ((li.Tag as Controller).Uid.Equals(uid) || (li.Tag as Controller).IpAddress.Equals(ip)) return (li.Tag as Controller);
+                if ((li.Tag as Controller).Uid.Equals(uid) || (ip != "0.0.0.0" && (li.Tag as Controller).IpAddress.Equals(ip))) return (li.Tag as Controller);
             }
             return null;
         }
@@ -281,8 +282,8 @@ namespace SmartDistiller {
         /// UpdateControllers redraws the displays of the remaining controllers.
         /// </summary>
         private void DeleteController(Controller controller, ListViewItem li) {
-            // Удалим Display контроллера
-            foreach (Control c in pnDisplay.Controls) {
+            // Удалим Display контроллера (по копии списка: удаление сдвигает индексы)
+            foreach (Control c in new System.Collections.ArrayList(pnDisplay.Controls)) {
                 Display disp = c as Display;
                 if (disp.controller == controller) pnDisplay.Controls.Remove(c);
             };
