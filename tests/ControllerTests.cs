@@ -15,57 +15,6 @@ namespace SmartDistiller.Tests
 {
     public class ControllerTests
     {
-        /// <summary>
-        /// Контроллер для тестов на порту 80 loopback-адреса: отвечает по путям из Answers, иначе 404.
-        /// </summary>
-        class FakeController : IDisposable
-        {
-            readonly TcpListener listener;
-            public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
-
-            public FakeController(string ip)
-            {
-                listener = new TcpListener(IPAddress.Parse(ip), 80);
-                listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            void Serve()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        using (TcpClient client = listener.AcceptTcpClient())
-                        {
-                            NetworkStream stream = client.GetStream();
-                            StreamReader reader = new StreamReader(stream);
-                            string path = reader.ReadLine().Split(' ')[1];
-                            while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                            string body;
-                            lock (this) Answers.TryGetValue(path, out body);
-                            byte[] data = Encoding.UTF8.GetBytes(body ?? "");
-                            byte[] head = Encoding.ASCII.GetBytes((body == null ? "HTTP/1.1 404 Not Found" : "HTTP/1.1 200 OK")
-                                + "\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\n\r\n");
-                            stream.Write(head, 0, head.Length);
-                            stream.Write(data, 0, data.Length);
-                        }
-                    }
-                }
-                catch { }
-            }
-
-            public void Set(string path, string body)
-            {
-                lock (this) Answers[path] = body;
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
-            }
-        }
-
         static string Readings(params object[] uidCelsius)
         {
             var items = new List<string>();
