@@ -22,6 +22,8 @@ namespace SmartDistiller {
 
         public MainForm() {
             InitializeComponent();
+            // Окно создаётся до опроса, чтобы ответы из потоков шли через Invoke в поток UI
+            CreateHandle();
             InitializeSmartDistiller();
         }
         /// <summary>
