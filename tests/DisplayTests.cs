@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SmartDistiller.Tests.Reflect;
 
 namespace SmartDistiller.Tests
 {
@@ -11,18 +11,6 @@ namespace SmartDistiller.Tests
     /// </summary>
     public class DisplayTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Private).GetValue(o);
-        }
-
-        static void Call(object o, string name)
-        {
-            o.GetType().GetMethod(name, Private).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
         // Строка [sensors] со всеми порогами выключенными, как её добавляет контроллер
         static Sensor NewSensor(SQLiteManager sql)
         {
@@ -59,7 +47,7 @@ namespace SmartDistiller.Tests
             Field<NumericUpDown>(form, "nudThresholdThermoUp").Value = 79.0m;
             Field<CheckBox>(form, "cbSirena").Checked = true;
             Field<CheckBox>(form, "cbSirenaCycle").Checked = true;
-            Call(form, "btOK_Click");
+            Call(form, "btOK_Click", null, EventArgs.Empty);
 
             Assert.True(sensor.Sirena_cycle);
             var saved = new Sensor(sql.Query("SELECT * FROM [sensors]").Rows[0]);
@@ -89,7 +77,7 @@ namespace SmartDistiller.Tests
             Assert.True(timer.Enabled);
             Assert.True(Field<bool>(display, "thresholdUp"));
 
-            Call(display, "btThresholdUp_Click");
+            Call(display, "btThresholdUp_Click", null, EventArgs.Empty);
             Assert.False(timer.Enabled);
             Assert.Equal("79.20", Field<SevenSegmentArray>(display, "ssaThermo").Value);
             // Выше порога без нового пересечения тревоги нет
@@ -114,7 +102,7 @@ namespace SmartDistiller.Tests
             Assert.NotNull(player);
             Read(display, 80.5);
             Assert.Same(player, Field<object>(display, "player"));
-            Call(display, "btThresholdUp_Click");
+            Call(display, "btThresholdUp_Click", null, EventArgs.Empty);
             Assert.Null(Field<object>(display, "player"));
         }
 

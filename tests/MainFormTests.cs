@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SmartDistiller.Tests.Reflect;
 
 namespace SmartDistiller.Tests
 {
@@ -14,18 +14,6 @@ namespace SmartDistiller.Tests
     /// </summary>
     public class MainFormTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Private).GetValue(o);
-        }
-
-        static void Call(MainForm form, string name, params object[] args)
-        {
-            typeof(MainForm).GetMethod(name, Private).Invoke(form, args);
-        }
-
         // Окно подсетей, открытое при старте, закрывается без OK: сканирования нет
         static MainForm Start()
         {

@@ -2,9 +2,9 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SmartDistiller.Tests.Reflect;
 
 namespace SmartDistiller.Tests
 {
@@ -14,11 +14,6 @@ namespace SmartDistiller.Tests
     /// </summary>
     public class TableFormTests
     {
-        static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         // Каждые 100 мс отвечает верхнему модальному окну; через 5 с закрывает его, чтобы тест упал, а не завис
         static void Modal(Action<Form> answer, Action click)
         {
@@ -41,9 +36,9 @@ namespace SmartDistiller.Tests
             return f =>
             {
                 if (!(f is TableEditForm)) return;
-                F<TextBox>(f, "tbName").Text = name;
-                F<ComboBox>(f, "cbType").SelectedIndex = 0; // тип 1
-                var save = F<Button>(f, "btSave");
+                Field<TextBox>(f, "tbName").Text = name;
+                Field<ComboBox>(f, "cbType").SelectedIndex = 0; // тип 1
+                var save = Field<Button>(f, "btSave");
                 if (save.Enabled) save.PerformClick(); // Enabled ставит Application.Idle
             };
         }
@@ -69,9 +64,9 @@ namespace SmartDistiller.Tests
             };
         }
 
-        static void Click(TableForm form, string button) { F<Button>(form, button).PerformClick(); }
-        static ListView List(TableForm form) { return F<ListView>(form, "lvTables"); }
-        static DataGridView Grid(TableForm form) { return F<DataGridView>(form, "dgValues"); }
+        static void Click(TableForm form, string button) { Field<Button>(form, button).PerformClick(); }
+        static ListView List(TableForm form) { return Field<ListView>(form, "lvTables"); }
+        static DataGridView Grid(TableForm form) { return Field<DataGridView>(form, "dgValues"); }
         static int GridRows(TableForm form) { return Grid(form).Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow); }
 
         // Ключи и значения таблицы подряд, числами в текущей культуре

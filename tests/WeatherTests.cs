@@ -3,11 +3,11 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
+using static SmartDistiller.Tests.Reflect;
 
 namespace SmartDistiller.Tests
 {
@@ -31,11 +31,6 @@ namespace SmartDistiller.Tests
                 }
             });
             return listener;
-        }
-
-        private static T Get<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         [Fact]
@@ -78,14 +73,14 @@ namespace SmartDistiller.Tests
             using (var form = new OpenWeatherForm(sql))
             {
                 form.Show();
-                Get<TextBox>(form, "tbCityList").Text = "http://127.0.0.1:18123/city.list.json.gz";
-                Get<ComboBox>(form, "cbCountry").Text = "GB";
-                Get<Button>(form, "btLoad").PerformClick();
-                var cbCity = Get<ComboBox>(form, "cbCity");
+                Field<TextBox>(form, "tbCityList").Text = "http://127.0.0.1:18123/city.list.json.gz";
+                Field<ComboBox>(form, "cbCountry").Text = "GB";
+                Field<Button>(form, "btLoad").PerformClick();
+                var cbCity = Field<ComboBox>(form, "cbCity");
                 Assert.Equal(new[] { "London (2643743)", "York (2633352)" }, cbCity.Items.Cast<object>().Select(o => o.ToString()));
                 cbCity.SelectedIndex = 1;
-                Get<NumericUpDown>(form, "nudAltitude").Value = 15.5m;
-                Get<Button>(form, "btOK").PerformClick();
+                Field<NumericUpDown>(form, "nudAltitude").Value = 15.5m;
+                Field<Button>(form, "btOK").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 

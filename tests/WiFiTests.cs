@@ -1,8 +1,8 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SmartDistiller.Tests.Reflect;
 
 namespace SmartDistiller.Tests
 {
@@ -10,11 +10,6 @@ namespace SmartDistiller.Tests
     {
         const string home = "Домашняя сеть WiFi";
         const string smart = WiFiManager.SmartSsidPrefix + "-01";
-
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
 
         static HomeWiFiForm OpenHomeWiFi(SQLiteManager sql)
         {
@@ -36,8 +31,7 @@ namespace SmartDistiller.Tests
             Assert.Equal("Соседи", cbSsid.SelectedItem.ToString());
             cbSsid.SelectedIndex = 2;
             Field<TextBox>(form, "tbKey").Text = "pa's\"s&<1>";
-            form.GetType().GetMethod("btOK_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { null, System.EventArgs.Empty });
+            Call(form, "btOK_Click", null, System.EventArgs.Empty);
 
             form = OpenHomeWiFi(sql);
             Assert.Equal(home, Field<ComboBox>(form, "cbSsid").SelectedItem.ToString());
