@@ -51,7 +51,8 @@ namespace SmartDistiller
 
         /// <summary>
         /// Writes each subnet's IsUsed, which clbSubnets_SelectedIndexChanged copies from the check
-        /// state. Rows are matched by StartIp text.
+        /// state. Rows are matched by HostIp, the row's own text, whether it was stored as a host
+        /// address or as StartIp.
         /// </summary>
         private void btOk_Click(object sender, EventArgs e)
         {
@@ -65,7 +66,7 @@ namespace SmartDistiller
                         );
 
                     sqlManager.ExecuteNonQuery(query,
-                        new System.Data.SQLite.SQLiteParameter("@net", Convert.ToString(subnet.StartIp) ?? ""));
+                        new System.Data.SQLite.SQLiteParameter("@net", Convert.ToString(subnet.HostIp) ?? ""));
                 }
             }
         }

@@ -158,5 +158,39 @@ namespace SmartDistiller.Tests
             Assert.Equal(machine.Count + 1, scaner.Subnets.Count);
             Assert.All(scaner.Subnets, s => Assert.Equal(s.StartIp == "127.0.0.1", s.IsUsed));
         }
+
+        /// <summary>
+        /// The Subnets dialog as the program opens it: a row added by IPAddressForm as a host
+        /// address and a row stored as the subnet's start, both ticked, OK saves both ticks.
+        /// </summary>
+        [Fact]
+        public void SubnetsForm_Ok_SavesTickOfEveryRowForm()
+        {
+            TestFolder.Enter();
+            var sql = new SQLiteManager();
+            sql.ExecuteNonQuery("Insert Into [subnets] ([net], [used]) Values ('127.0.0.1', 0)");
+            using (var address = new IPAddressForm())
+            {
+                address.InitializeIPAddress(sql);
+                var values = new[] { 127, 0, 1, 20 };
+                for (int i = 0; i < 4; i++) Reflect.Field<NumericUpDown>(address, "num" + i).Value = values[i];
+                Reflect.Call(address, "btOK_Click", null, EventArgs.Empty);
+            }
+            using (var form = new SubnetsForm())
+            {
+                form.InitializeSubnets(new NetworkScaner(sql, null, null), sql);
+                var list = Reflect.Field<CheckedListBox>(form, "clbSubnets");
+                // Отмечаются только loopback-подсети, подсеть этого компьютера не трогается
+                foreach (var net in new[] { "127.0.1.20", "127.0.0.1" })
+                {
+                    int index = list.Items.Cast<Subnet>().ToList().FindIndex(s => s.HostIp == net);
+                    list.SetItemChecked(index, true);
+                    list.SelectedIndex = index;
+                }
+                Reflect.Call(form, "btOk_Click", null, EventArgs.Empty);
+            }
+            var used = sql.Query("Select [net] From [subnets] Where [used] = 1").Rows.Cast<DataRow>().Select(r => r["net"].ToString());
+            Assert.Equal(new[] { "127.0.0.1", "127.0.1.20" }, used.OrderBy(n => n));
+        }
     }
 }
