@@ -15,11 +15,13 @@ namespace SmartDistiller
         private SQLiteManager sqlManager;
         /// <summary>
         /// While thermoThreshold or alcoholThreshold is set, UpdateDisplay puts new readings into
-        /// oldValue instead of the display, so the blink timer shows the latest value.
+        /// oldValue (temperature) or oldAlcoholValue instead of the display, so the blink timer
+        /// shows the latest value.
         /// </summary>
         private bool thermoThreshold;
         private bool alcoholThreshold;
         private string oldValue;
+        private string oldAlcoholValue;
         /// <summary>
         /// Non-null while a sound has been started; PlaySirena uses it to avoid a second player,
         /// and only the threshold buttons stop and clear it.
@@ -67,7 +69,7 @@ namespace SmartDistiller
             // ru-RU, so 78.456 shows as 78.46. A computed strength of exactly 0 is shown as Error.
             string alcoStr = alco == 0 ? "Error" : alco.ToString("F2").Replace(",", ".");
             if (alcoholThreshold) // Если превышен порог, мигаем значением (если таймер включен)
-                oldValue = alcoStr;
+                oldAlcoholValue = alcoStr;
             else
                 ssaAlcohol.Value = sensor.Alcohol ? alcoStr : "";
             // Выполняем проверку на порог превышения
@@ -192,7 +194,7 @@ namespace SmartDistiller
                     thresholdUp = true;
                     if (!timerDisplay.Enabled)
                     {
-                        oldValue = ssaAlcohol.Value;
+                        oldAlcoholValue = ssaAlcohol.Value;
                         timerDisplay.Enabled = true;
                         PlaySirena();
                     }
@@ -208,7 +210,7 @@ namespace SmartDistiller
                     thresholdUp = true;
                     if (!timerDisplay.Enabled)
                     {
-                        oldValue = ssaAlcohol.Value;
+                        oldAlcoholValue = ssaAlcohol.Value;
                         timerDisplay.Enabled = true;
                         PlaySirena();
                     }
@@ -224,7 +226,7 @@ namespace SmartDistiller
                     thresholdUp = true;
                     if (!timerDisplay.Enabled)
                     {
-                        oldValue = ssaAlcohol.Value;
+                        oldAlcoholValue = ssaAlcohol.Value;
                         timerDisplay.Enabled = true;
                         PlaySirena();
                     }
@@ -240,7 +242,7 @@ namespace SmartDistiller
                     thresholdDn = true;
                     if (!timerDisplay.Enabled)
                     {
-                        oldValue = ssaAlcohol.Value;
+                        oldAlcoholValue = ssaAlcohol.Value;
                         timerDisplay.Enabled = true;
                         PlaySirena();
                     }
@@ -256,7 +258,7 @@ namespace SmartDistiller
                     thresholdDn = true;
                     if (!timerDisplay.Enabled)
                     {
-                        oldValue = ssaAlcohol.Value;
+                        oldAlcoholValue = ssaAlcohol.Value;
                         timerDisplay.Enabled = true;
                         PlaySirena();
                     }
@@ -272,7 +274,7 @@ namespace SmartDistiller
                     thresholdDn = true;
                     if (!timerDisplay.Enabled)
                     {
-                        oldValue = ssaAlcohol.Value;
+                        oldAlcoholValue = ssaAlcohol.Value;
                         timerDisplay.Enabled = true;
                         PlaySirena();
                     }
@@ -314,12 +316,13 @@ namespace SmartDistiller
             sensorForm.InitializeSensor(sensor, sqlManager);
             mainForm.StopUpdateControllers();
             sensorForm.ShowDialog();
+            sensorForm.Dispose();
             mainForm.StartUpdateControllers();
         }
 
         /// <summary>
         /// Acknowledges an alarm, and does nothing unless an up threshold fired. It stops the timer
-        /// and siren, puts oldValue back on whichever display was blinking, and leaves thresholdDn
+        /// and siren, puts the stored values back on whichever display was blinking, and leaves thresholdDn
         /// and its LED as they are.
         /// </summary>
         private void btThresholdUp_Click(object sender, EventArgs e)
@@ -341,7 +344,7 @@ namespace SmartDistiller
                 }
                 if (alcoholThreshold)
                 {
-                    ssaAlcohol.Value = oldValue;
+                    ssaAlcohol.Value = oldAlcoholValue;
                     alcoholThreshold = false;
                 }
                 thresholdUp = false;
@@ -371,7 +374,7 @@ namespace SmartDistiller
                 }
                 if (alcoholThreshold)
                 {
-                    ssaAlcohol.Value = oldValue;
+                    ssaAlcohol.Value = oldAlcoholValue;
                     alcoholThreshold = false;
                 }
                 thresholdDn = false;
@@ -380,7 +383,7 @@ namespace SmartDistiller
 
         /// <summary>
         /// Runs every 500 ms while an alarm is active. It toggles each blinking display between
-        /// empty and oldValue, so one on/off cycle takes a second.
+        /// empty and its stored value, so one on/off cycle takes a second.
         /// </summary>
         private void timerDisplay_Tick(object sender, EventArgs e)
         {
@@ -394,7 +397,7 @@ namespace SmartDistiller
             if (alcoholThreshold)
             {
                 if (ssaAlcohol.Value == "")
-                    ssaAlcohol.Value = oldValue;
+                    ssaAlcohol.Value = oldAlcoholValue;
                 else
                     ssaAlcohol.Value = "";
             }

@@ -37,8 +37,8 @@ namespace SmartDistiller
         // ipAddress1 > ipAddress2 - возвращает -1
         public static int Compare(string ipAddress1, string ipAddress2)
         {
-            int digit1 = IpToInt(ipAddress1);
-            int digit2 = IpToInt(ipAddress2);
+            uint digit1 = (uint)IpToInt(ipAddress1);
+            uint digit2 = (uint)IpToInt(ipAddress2);
             if (digit2 > digit1) return 1;
             else
                 if (digit2 < digit1) return -1;

@@ -287,7 +287,10 @@ namespace SmartDistiller {
             // Удалим Display контроллера (по копии списка: удаление сдвигает индексы)
             foreach (Control c in new System.Collections.ArrayList(pnDisplay.Controls)) {
                 Display disp = c as Display;
-                if (disp.controller == controller) pnDisplay.Controls.Remove(c);
+                if (disp.controller == controller) {
+                    pnDisplay.Controls.Remove(c);
+                    c.Dispose();
+                }
             };
             // Нужно удалить все его данные. Логи тоже
             controller.DeleteController();

@@ -323,12 +323,15 @@ namespace SmartDistiller
         {
             try
             {
-                var sqlda = new System.Data.SQLite.SQLiteDataAdapter(query, connection);
-                sqlda.SelectCommand.Parameters.AddRange(parameters);
-                connection.Open();
-                dt.Clear();
-                sqlda.Fill(dt);
-                connection.Close();
+                // Disposing the adapter disposes the command that it made from the text
+                using (var sqlda = new System.Data.SQLite.SQLiteDataAdapter(query, connection))
+                {
+                    sqlda.SelectCommand.Parameters.AddRange(parameters);
+                    connection.Open();
+                    dt.Clear();
+                    sqlda.Fill(dt);
+                    connection.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -353,12 +356,14 @@ namespace SmartDistiller
             long last_id = 0;
             try
             {
-                var sqlcmd = new System.Data.SQLite.SQLiteCommand(query, connection);
-                connection.Open();
-                sqlcmd.ExecuteNonQuery();
-                // Read before Close because the row id belongs to the open connection.
-                last_id = connection.LastInsertRowId;
-                connection.Close();
+                using (var sqlcmd = new System.Data.SQLite.SQLiteCommand(query, connection))
+                {
+                    connection.Open();
+                    sqlcmd.ExecuteNonQuery();
+                    // Read before Close because the row id belongs to the open connection.
+                    last_id = connection.LastInsertRowId;
+                    connection.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -382,13 +387,15 @@ namespace SmartDistiller
             long last_id = 0;
             try
             {
-                var sqlcmd = new System.Data.SQLite.SQLiteCommand(query, connection);
-                if (parameters != null)
-                    sqlcmd.Parameters.AddRange(parameters);
-                connection.Open();
-                sqlcmd.ExecuteNonQuery();
-                last_id = connection.LastInsertRowId;
-                connection.Close();
+                using (var sqlcmd = new System.Data.SQLite.SQLiteCommand(query, connection))
+                {
+                    if (parameters != null)
+                        sqlcmd.Parameters.AddRange(parameters);
+                    connection.Open();
+                    sqlcmd.ExecuteNonQuery();
+                    last_id = connection.LastInsertRowId;
+                    connection.Close();
+                }
             }
             catch (Exception ex)
             {

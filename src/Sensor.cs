@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace SmartDistiller
@@ -141,38 +142,37 @@ namespace SmartDistiller
             Thermo = dr["thermo"].ToString().Equals("1");
 
             ThresholdThermoUp = dr["th_thermo_up"].ToString().Equals("1");
-            // This throws InvalidCastException if the cell is DBNull, so every threshold value
-            // column needs a number even when its flag is off. If the column holds text, it is
-            // parsed with the current culture's decimal separator, so "1.5" and "1,5" may read
-            // differently on different machines.
-            ThresholdThermoUpValue = Convert.ToDouble(dr["th_thermo_up_value"]);
+            // This throws if the cell is DBNull, so every threshold value column needs a number
+            // even when its flag is off. The text is read with a dot, and "1,5" saved earlier
+            // under a decimal-comma culture reads as 1.5 too, on any machine.
+            ThresholdThermoUpValue = Number(dr["th_thermo_up_value"]);
             ThresholdThermoUp1 = dr["th_thermo_up1"].ToString().Equals("1");
-            ThresholdThermoUpValue1 = Convert.ToDouble(dr["th_thermo_up_value1"]);
+            ThresholdThermoUpValue1 = Number(dr["th_thermo_up_value1"]);
             ThresholdThermoUp2 = dr["th_thermo_up2"].ToString().Equals("1");
-            ThresholdThermoUpValue2 = Convert.ToDouble(dr["th_thermo_up_value2"]);
+            ThresholdThermoUpValue2 = Number(dr["th_thermo_up_value2"]);
 
             ThresholdThermoDn = dr["th_thermo_dn"].ToString().Equals("1");
-            ThresholdThermoDnValue = Convert.ToDouble(dr["th_thermo_dn_value"]);
+            ThresholdThermoDnValue = Number(dr["th_thermo_dn_value"]);
             ThresholdThermoDn1 = dr["th_thermo_dn1"].ToString().Equals("1");
-            ThresholdThermoDnValue1 = Convert.ToDouble(dr["th_thermo_dn_value1"]);
+            ThresholdThermoDnValue1 = Number(dr["th_thermo_dn_value1"]);
             ThresholdThermoDn2 = dr["th_thermo_dn2"].ToString().Equals("1");
-            ThresholdThermoDnValue2 = Convert.ToDouble(dr["th_thermo_dn_value2"]);
+            ThresholdThermoDnValue2 = Number(dr["th_thermo_dn_value2"]);
 
             Alcohol = dr["alcohol"].ToString().Equals("1");
 
             ThresholdAlcoholUp = dr["th_alcohol_up"].ToString().Equals("1");
-            ThresholdAlcoholUpValue = Convert.ToDouble(dr["th_alcohol_up_value"]);
+            ThresholdAlcoholUpValue = Number(dr["th_alcohol_up_value"]);
             ThresholdAlcoholUp1 = dr["th_alcohol_up1"].ToString().Equals("1");
-            ThresholdAlcoholUpValue1 = Convert.ToDouble(dr["th_alcohol_up_value1"]);
+            ThresholdAlcoholUpValue1 = Number(dr["th_alcohol_up_value1"]);
             ThresholdAlcoholUp2 = dr["th_alcohol_up2"].ToString().Equals("1");
-            ThresholdAlcoholUpValue2 = Convert.ToDouble(dr["th_alcohol_up_value2"]);
+            ThresholdAlcoholUpValue2 = Number(dr["th_alcohol_up_value2"]);
 
             ThresholdAlcoholDn = dr["th_alcohol_dn"].ToString().Equals("1");
-            ThresholdAlcoholDnValue = Convert.ToDouble(dr["th_alcohol_dn_value"]);
+            ThresholdAlcoholDnValue = Number(dr["th_alcohol_dn_value"]);
             ThresholdAlcoholDn1 = dr["th_alcohol_dn1"].ToString().Equals("1");
-            ThresholdAlcoholDnValue1 = Convert.ToDouble(dr["th_alcohol_dn_value1"]);
+            ThresholdAlcoholDnValue1 = Number(dr["th_alcohol_dn_value1"]);
             ThresholdAlcoholDn2 = dr["th_alcohol_dn2"].ToString().Equals("1");
-            ThresholdAlcoholDnValue2 = Convert.ToDouble(dr["th_alcohol_dn_value2"]);
+            ThresholdAlcoholDnValue2 = Number(dr["th_alcohol_dn_value2"]);
 
             Sirena = dr["sirena"].ToString().Equals("1");
             Sirena_cycle = dr["sirena_cycle"].ToString().Equals("1");
@@ -184,6 +184,12 @@ namespace SmartDistiller
             alcoholPre = 0.0;
             thermoPre = 0.0;
             timePre = DateTime.Now;
+        }
+
+        // Значение порога: точка или запятая, при любой культуре
+        private static double Number(object cell)
+        {
+            return Convert.ToDouble(cell.ToString().Replace(",", "."), CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// The Pre fields are not set here, so alcoholPre and thermoPre are 0.0 and timePre is

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace SmartDistiller
@@ -178,20 +179,20 @@ namespace SmartDistiller
             // The name is the only text typed by the user; doubling single quotes keeps a quote
             // inside it from ending the SQL literal. Thresholds go in as quoted text with one
             // decimal, matching the one decimal place the spinners allow, so 78.45 is never stored
-            // and 78.5 is written as '78.5'.
+            // and 78.5 is written as '78.5' under any culture.
             string sql = string.Format("Update [sensors] Set [name] = '{0}', [thermo] = {1}, [alcohol] = {2}, [th_thermo_up] = {3}, [th_thermo_up_value] = '{4}', [th_thermo_up1] = {5}, [th_thermo_up_value1] = '{6}', [th_thermo_up2] = {7}, [th_thermo_up_value2] = '{8}', [th_thermo_dn] = {9}, [th_thermo_dn_value] = '{10}', [th_thermo_dn1] = {11}, [th_thermo_dn_value1] = '{12}', [th_thermo_dn2] = {13}, [th_thermo_dn_value2] = '{14}', [th_alcohol_up] = {15}, [th_alcohol_up_value] = '{16}', [th_alcohol_up1] = {17}, [th_alcohol_up_value1] = '{18}', [th_alcohol_up2] = {19}, [th_alcohol_up_value2] = '{20}', [th_alcohol_dn] = {21}, [th_alcohol_dn_value] = '{22}', [th_alcohol_dn1] = {23}, [th_alcohol_dn_value1] = '{24}', [th_alcohol_dn2] = {25}, [th_alcohol_dn_value2] = '{26}', [table_thermo] = {27}, [table_press] = {28}, [sirena] = {29}, [sirena_cycle] = {30} Where [id] = {31}",
-                tbName.Text.Replace("'", "''"), cbThermo.Checked ? 1 : 0, cbAlcohol.Checked ? 1 : 0, cbThresholdThermoUp.Checked ? 1 : 0, nudThresholdThermoUp.Value.ToString("F1"),
-                cbThresholdThermoUp1.Checked ? 1 : 0, nudThresholdThermoUp1.Value.ToString("F1"),
-                cbThresholdThermoUp2.Checked ? 1 : 0, nudThresholdThermoUp2.Value.ToString("F1"),
-                cbThresholdThermoDown.Checked ? 1 : 0, nudThresholdThermoDown.Value.ToString("F1"), 
-                cbThresholdThermoDown1.Checked ? 1 : 0, nudThresholdThermoDown1.Value.ToString("F1"),
-                cbThresholdThermoDown2.Checked ? 1 : 0, nudThresholdThermoDown2.Value.ToString("F1"),
-                cbThresholdAlcoholUp.Checked ? 1 : 0, nudThresholdAlcoholUp.Value.ToString("F1"),
-                cbThresholdAlcoholUp1.Checked ? 1 : 0, nudThresholdAlcoholUp1.Value.ToString("F1"),
-                cbThresholdAlcoholUp2.Checked ? 1 : 0, nudThresholdAlcoholUp2.Value.ToString("F1"),
-                cbThresholdAlcoholDown.Checked ? 1 : 0, nudThresholdAlcoholDown.Value.ToString("F1"),
-                cbThresholdAlcoholDown1.Checked ? 1 : 0, nudThresholdAlcoholDown1.Value.ToString("F1"),
-                cbThresholdAlcoholDown2.Checked ? 1 : 0, nudThresholdAlcoholDown2.Value.ToString("F1"),
+                tbName.Text.Replace("'", "''"), cbThermo.Checked ? 1 : 0, cbAlcohol.Checked ? 1 : 0, cbThresholdThermoUp.Checked ? 1 : 0, nudThresholdThermoUp.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdThermoUp1.Checked ? 1 : 0, nudThresholdThermoUp1.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdThermoUp2.Checked ? 1 : 0, nudThresholdThermoUp2.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdThermoDown.Checked ? 1 : 0, nudThresholdThermoDown.Value.ToString("F1", CultureInfo.InvariantCulture), 
+                cbThresholdThermoDown1.Checked ? 1 : 0, nudThresholdThermoDown1.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdThermoDown2.Checked ? 1 : 0, nudThresholdThermoDown2.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdAlcoholUp.Checked ? 1 : 0, nudThresholdAlcoholUp.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdAlcoholUp1.Checked ? 1 : 0, nudThresholdAlcoholUp1.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdAlcoholUp2.Checked ? 1 : 0, nudThresholdAlcoholUp2.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdAlcoholDown.Checked ? 1 : 0, nudThresholdAlcoholDown.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdAlcoholDown1.Checked ? 1 : 0, nudThresholdAlcoholDown1.Value.ToString("F1", CultureInfo.InvariantCulture),
+                cbThresholdAlcoholDown2.Checked ? 1 : 0, nudThresholdAlcoholDown2.Value.ToString("F1", CultureInfo.InvariantCulture),
                 sensor.TableThermoAlco, sensor.TablePressure, cbSirena.Checked ? 1 : 0, cbSirenaCycle.Checked ? 1 : 0, sensor.Id);
             // The Sensor object is already updated above, so if this statement fails the in-memory
             // settings and the database differ until the next save.

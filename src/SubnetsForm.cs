@@ -50,9 +50,9 @@ namespace SmartDistiller
         }
 
         /// <summary>
-        /// Writes each subnet's IsUsed, which clbSubnets_SelectedIndexChanged copies from the check
-        /// state. Rows are matched by HostIp, the row's own text, whether it was stored as a host
-        /// address or as StartIp.
+        /// Writes each subnet's IsUsed, copied here from the check state, since a tick made on the
+        /// selected row does not change the selection. Rows are matched by HostIp, the row's own
+        /// text, whether it was stored as a host address or as StartIp.
         /// </summary>
         private void btOk_Click(object sender, EventArgs e)
         {
@@ -61,6 +61,7 @@ namespace SmartDistiller
                 var subnet = item as Subnet;
                 if (subnet != null)
                 {
+                    subnet.IsUsed = clbSubnets.CheckedItems.Contains(item);
                     var query = string.Format("Update [subnets] Set [used] = {0} Where [net] = @net",
                         subnet.IsUsed ? 1 : 0
                         );

@@ -54,13 +54,14 @@ namespace SmartDistiller
                 try
                 {
                     var json = JsonConvert.SerializeObject(obj);
-                    var fStream = File.Create(path);
-                    var gZipStream = new GZipStream(fStream, CompressionMode.Compress);
-                    var buf = Encoding.UTF8.GetBytes(json);
-                    gZipStream.Write(buf, 0, buf.Length);
-                    // The gzip stream must close first so its trailer reaches the file.
-                    gZipStream.Close();
-                    fStream.Close();
+                    using (var fStream = File.Create(path))
+                    using (var gZipStream = new GZipStream(fStream, CompressionMode.Compress))
+                    {
+                        var buf = Encoding.UTF8.GetBytes(json);
+                        gZipStream.Write(buf, 0, buf.Length);
+                        // The gzip stream closes first so its trailer reaches the file, also
+                        // when the write fails.
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -78,18 +79,20 @@ namespace SmartDistiller
         {
             try
             {
-                Stream fStream = File.OpenRead(path);
-                Stream gzipStream = new GZipStream(fStream, CompressionMode.Decompress);
                 StringBuilder sb = new StringBuilder();
-                byte[] buffer = new byte[1024];
-                int bytesRead;
-                while ((bytesRead = gzipStream.Read(buffer, 0, buffer.Length)) > 0)
+                using (Stream fStream = File.OpenRead(path))
+                using (Stream gzipStream = new GZipStream(fStream, CompressionMode.Decompress))
                 {
-                    sb.Append(Encoding.UTF8.GetString(buffer, 0, bytesRead));
+                    byte[] buffer = new byte[1024];
+                    // The decoder keeps a character split between two reads for the next one
+                    Decoder decoder = Encoding.UTF8.GetDecoder();
+                    char[] chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
+                    int bytesRead;
+                    while ((bytesRead = gzipStream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        sb.Append(chars, 0, decoder.GetChars(buffer, 0, bytesRead, chars, 0));
+                    }
                 }
-
-                fStream.Close();
-                gzipStream.Close();
 
                 var json = sb.ToString();
                 // Text after the JSON object is not checked.

@@ -161,7 +161,8 @@ namespace SmartDistiller.Tests
 
         /// <summary>
         /// The Subnets dialog as the program opens it: a row added by IPAddressForm as a host
-        /// address and a row stored as the subnet's start, both ticked, OK saves both ticks.
+        /// address and a row stored as the subnet's start, both ticked after being selected, OK
+        /// saves both ticks.
         /// </summary>
         [Fact]
         public void SubnetsForm_Ok_SavesTickOfEveryRowForm()
@@ -180,12 +181,13 @@ namespace SmartDistiller.Tests
             {
                 form.InitializeSubnets(new NetworkScaner(sql, null, null), sql);
                 var list = Reflect.Field<CheckedListBox>(form, "clbSubnets");
-                // Отмечаются только loopback-подсети, подсеть этого компьютера не трогается
+                // Отмечаются только loopback-подсети, подсеть этого компьютера не трогается.
+                // Строку сначала выбирают, потом отмечают: выбор больше не меняется.
                 foreach (var net in new[] { "127.0.1.20", "127.0.0.1" })
                 {
                     int index = list.Items.Cast<Subnet>().ToList().FindIndex(s => s.HostIp == net);
-                    list.SetItemChecked(index, true);
                     list.SelectedIndex = index;
+                    list.SetItemChecked(index, true);
                 }
                 Reflect.Call(form, "btOk_Click", null, EventArgs.Empty);
             }

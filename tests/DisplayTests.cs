@@ -44,16 +44,30 @@ namespace SmartDistiller.Tests
             form.InitializeSensor(sensor, sql);
             Field<TextBox>(form, "tbName").Text = "Колонна";
             Field<CheckBox>(form, "cbThresholdThermoUp").Checked = true;
-            Field<NumericUpDown>(form, "nudThresholdThermoUp").Value = 79.0m;
+            Field<NumericUpDown>(form, "nudThresholdThermoUp").Value = 79.5m;
             Field<CheckBox>(form, "cbSirena").Checked = true;
             Field<CheckBox>(form, "cbSirenaCycle").Checked = true;
-            Call(form, "btOK_Click", null, EventArgs.Empty);
+            // Порог пишется с точкой и читается обратно и при десятичной запятой
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try
+            {
+                Call(form, "btOK_Click", null, EventArgs.Empty);
+                Assert.Equal("79.5", sql.Query("SELECT [th_thermo_up_value] FROM [sensors]").Rows[0][0].ToString());
+                Assert.Equal(79.5, new Sensor(sql.Query("SELECT * FROM [sensors]").Rows[0]).ThresholdThermoUpValue);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.True(sensor.Sirena_cycle);
+            // Запятая от прежних сохранений читается так же
+            sql.ExecuteNonQuery("UPDATE [sensors] SET [th_thermo_up_value] = '79,5'");
             var saved = new Sensor(sql.Query("SELECT * FROM [sensors]").Rows[0]);
             Assert.Equal("Колонна", saved.Name);
             Assert.True(saved.ThresholdThermoUp);
-            Assert.Equal(79.0, saved.ThresholdThermoUpValue);
+            Assert.Equal(79.5, saved.ThresholdThermoUpValue);
             Assert.True(saved.Sirena);
             Assert.True(saved.Sirena_cycle);
             var again = new SensorForm();
@@ -83,6 +97,18 @@ namespace SmartDistiller.Tests
             // Выше порога без нового пересечения тревоги нет
             Read(display, 79.5);
             Assert.False(timer.Enabled);
+
+            // Обе тревоги сразу: каждое табло мигает своим значением
+            sensor.ThresholdAlcoholDn = true;
+            sensor.ThresholdAlcoholDnValue = 81.0;
+            sensor.ThresholdThermoUpValue = 80.5;
+            Read(display, 80.0);
+            Read(display, 81.0);
+            Read(display, 81.0);
+            Call(display, "timerDisplay_Tick", null, EventArgs.Empty);
+            Call(display, "timerDisplay_Tick", null, EventArgs.Empty);
+            Assert.Equal("81.00", Field<SevenSegmentArray>(display, "ssaThermo").Value);
+            Assert.Equal("79.50", Field<SevenSegmentArray>(display, "ssaAlcohol").Value);
         }
 
         [Fact]

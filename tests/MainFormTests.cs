@@ -50,14 +50,23 @@ namespace SmartDistiller.Tests
         }
 
         [Fact]
-        public void SavedControllersAreAllListedAtStart()
+        public void SavedControllersAreAllListedAtStart_DeleteTakesAllItsDisplays()
         {
             TestFolder.Enter();
             var sql = new SQLiteManager();
             sql.ExecuteNonQuery("INSERT INTO [controllers] ([uid], [name]) VALUES ('A', 'Куб'), ('B', 'Колонна')");
+            // У первого два датчика температуры, у второго один
+            foreach (var sensor in new[] { "A:1", "A:2", "B:1" })
+                Call(new Controller(sensor.Split(':')[0], 0, sql, null), "AddSensor", new Sensor { Code = sensor });
             using (var form = Start())
             {
-                Assert.Equal(new[] { "Куб", "Колонна" }, Field<ListView>(form, "lvControllers").Items.Cast<ListViewItem>().Select(i => i.Text));
+                var list = Field<ListView>(form, "lvControllers");
+                Assert.Equal(new[] { "Куб", "Колонна" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                var displays = Field<Panel>(form, "pnDisplay").Controls;
+                Assert.Equal(3, displays.Count);
+
+                Call(form, "DeleteController", list.Items[0].Tag, list.Items[0]);
+                Assert.Equal(new[] { "B:1" }, displays.Cast<Display>().Select(d => d.sensor.Code));
             }
         }
 
