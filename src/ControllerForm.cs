@@ -35,7 +35,7 @@ namespace SmartDistiller
             InitializeComponent();
         }
 
-        public void InitializwController(SQLiteManager sql, Controller controller, WiFiManager wifi)
+        public void InitializeController(SQLiteManager sql, Controller controller, WiFiManager wifi)
         {
             sqlManager = sql;
             this.controller = controller;

@@ -268,7 +268,7 @@ namespace SmartDistiller {
                 ListViewItem li = lvControllers.SelectedItems[0];
                 Controller controller = li.Tag as Controller;
                 ControllerForm cf = new ControllerForm();
-                cf.InitializwController(sqlManager, controller, wifiManager);
+                cf.InitializeController(sqlManager, controller, wifiManager);
                 // OK means the name may have changed. Abort means the user asked for the
                 // controller to be deleted.
                 DialogResult dr = cf.ShowDialog();

@@ -12,7 +12,7 @@ namespace SmartDistiller {
     public class ScanResult {
         string ipAddress;
         string name;
-        public string IpAddres { get { return ipAddress; } }
+        public string IpAddress { get { return ipAddress; } }
         public string Name { get { return name; } }
         public ScanResult(string ip) {
             ipAddress = ip;

@@ -103,7 +103,7 @@ namespace SmartDistiller.Tests
             var controller = new Controller("C2", 0, sql, null);
             Assert.Equal("Новый контроллер", controller.Name);
             var form = new ControllerForm();
-            form.InitializwController(sql, controller, null);
+            form.InitializeController(sql, controller, null);
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
