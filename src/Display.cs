@@ -297,8 +297,7 @@ namespace SmartDistiller
         {
             if (!sensor.Sirena) return; // Если звук выключен, то выходим
             if (player != null) return; // Если звучит, то пропускаем
-            System.IO.Stream str = Properties.Resources.sirena;
-            player = new SoundPlayer(str);
+            player = new SoundPlayer(Properties.Resources.sirena);
             if (sensor.Sirena_cycle) // Если включено, то воспроизводим по кругу
                 player.PlayLooping();
             else // иначе - одноразово

@@ -24,7 +24,7 @@ namespace SmartDistiller
             // Формирование строки с IP адресом
             var ip = String.Format("{0}.{1}.{2}.{3}", num0.Value, num1.Value, num2.Value, num3.Value);
             // Если IP корректный, то проверяем подсеть, добавляем, если её нет в таблице
-            IPAddress addr = new IPAddress(new byte[] { 192, 168, 1, 1 });
+            IPAddress addr;
             if (IPAddress.TryParse(ip, out addr))
             {
                 // Проверяем, есть ли подсеть

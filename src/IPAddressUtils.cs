@@ -8,13 +8,13 @@ namespace SmartDistiller
     {
         public static bool IpValid(string ipAddress)
         {
-            IPAddress addr = new IPAddress(new byte[4]);
+            IPAddress addr;
             return IPAddress.TryParse(ipAddress, out addr);
         }
 
         public static int IpToInt(string ipAddress)
         {
-            IPAddress addr = new IPAddress(new byte[4]);
+            IPAddress addr;
             if (!IPAddress.TryParse(ipAddress, out addr)) return 0;
             byte[] bytes = addr.GetAddressBytes().Reverse().ToArray();
             return BitConverter.ToInt32(bytes, 0);

@@ -15,12 +15,11 @@ namespace SmartDistiller
     public class SQLiteManager
     {
         /// <summary>
-        /// This is a relative path, resolved against the process working directory. It must name
-        /// the same file as conStr, or CreateFile and the connection would point at different
-        /// files.
+        /// This is a relative path, resolved against the process working directory. CreateFile
+        /// and the connection both use it.
         /// </summary>
         const string dbName = "smartdistiller.db";
-        const string conStr = @"Data Source=smartdistiller.db; Version=3;";
+        const string conStr = "Data Source=" + dbName + "; Version=3;";
        
         private System.Data.SQLite.SQLiteConnection connection;
 

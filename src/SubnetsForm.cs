@@ -67,7 +67,7 @@ namespace SmartDistiller
                         );
 
                     sqlManager.ExecuteNonQuery(query,
-                        new System.Data.SQLite.SQLiteParameter("@net", Convert.ToString(subnet.HostIp) ?? ""));
+                        new System.Data.SQLite.SQLiteParameter("@net", subnet.HostIp));
                 }
             }
         }
@@ -110,8 +110,8 @@ namespace SmartDistiller
                 // form it was saved in.
                 var query = "Delete From [subnets] Where [net] = @host or [net] = @start";
                 sqlManager.ExecuteNonQuery(query,
-                    new System.Data.SQLite.SQLiteParameter("@host", Convert.ToString(subnet.HostIp) ?? ""),
-                    new System.Data.SQLite.SQLiteParameter("@start", Convert.ToString(subnet.StartIp) ?? ""));
+                    new System.Data.SQLite.SQLiteParameter("@host", subnet.HostIp),
+                    new System.Data.SQLite.SQLiteParameter("@start", subnet.StartIp));
 
                 InitializeSubnets(scaner, sqlManager);
             }
