@@ -369,12 +369,6 @@ namespace SmartDistiller {
             if (lvControllers.SelectedItems.Count > 0) {
                 ListViewItem li = lvControllers.SelectedItems[0];
                 Controller delController = li.Tag as Controller;
-
-                // Удалим Display контроллера
-                foreach (Control c in pnDisplay.Controls) {
-                    Display disp = c as Display;
-                    if (disp.controller == delController) pnDisplay.Controls.Remove(c);
-                };
                 DeleteController(delController, li);
             }
         }
